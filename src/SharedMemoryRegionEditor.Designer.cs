@@ -246,7 +246,6 @@ namespace SharedMemoryRegionEditor
             // PrimaryCancelButton
             // 
             this.PrimaryCancelButton.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.PrimaryCancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.PrimaryCancelButton.Location = new System.Drawing.Point(106, 5);
             this.PrimaryCancelButton.Name = "PrimaryCancelButton";
             this.PrimaryCancelButton.Size = new System.Drawing.Size(75, 23);
@@ -258,7 +257,6 @@ namespace SharedMemoryRegionEditor
             // OKButton
             // 
             this.OKButton.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.OKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.OKButton.Location = new System.Drawing.Point(10, 5);
             this.OKButton.Name = "OKButton";
             this.OKButton.Size = new System.Drawing.Size(75, 23);
