@@ -22,6 +22,11 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
         /// database counts as changed.
         /// </summary>
         private string mSavedXml = null;
+        /// <summary>
+        /// The database node, kept across GetRoot calls like the region nodes, so that the form
+        /// finds a moved region's node under it after the tree is rebuilt.
+        /// </summary>
+        private readonly TreeNode mRoot = new TreeNode();
 
         #endregion
 
@@ -107,18 +112,21 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
 
         /// <summary>
         /// Builds the tree of the database: its regions, their ten tables and the tables' items.
-        /// Each node's Tag is the object it shows.
+        /// Each node's Tag is the object it shows. The database node is the same on every call;
+        /// the nodes below it are new.
         /// </summary>
         public TreeNode GetRoot()
         {
-            var root = new TreeNode(ToString()) { Tag = this };
+            mRoot.Text = ToString();
+            mRoot.Tag = this;
+            mRoot.Nodes.Clear();
 
             foreach (var region in this)
             {
-                root.Nodes.Add(region.GetRoot());
+                mRoot.Nodes.Add(region.GetRoot());
             }
 
-            return root;
+            return mRoot;
         }
 
         /// <summary>

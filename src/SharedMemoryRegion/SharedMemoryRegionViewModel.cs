@@ -25,6 +25,11 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
         /// counts as changed.
         /// </summary>
         private string mSavedXml = null;
+        /// <summary>
+        /// The region's node, kept across GetRoot calls like the database node, so that the node
+        /// selected before the tree is rebuilt still shows the region afterwards.
+        /// </summary>
+        private readonly TreeNode mRoot = new TreeNode();
 
         #endregion
 
@@ -230,11 +235,14 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
 
         /// <summary>
         /// The region's node, with a node for each table labelled with its type name and element
-        /// count, holding the nodes of its items.
+        /// count, holding the nodes of its items. The region node is the same on every call.
         /// </summary>
         internal TreeNode GetRoot()
         {
-            var root = new TreeNode(ToString()) { Tag = this };
+            var root = mRoot;
+            root.Text = ToString();
+            root.Tag = this;
+            root.Nodes.Clear();
 
             foreach (var table in Tables)
             {
