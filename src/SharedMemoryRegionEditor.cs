@@ -1196,10 +1196,8 @@ namespace SharedMemoryRegionEditor
                         }
                         else if (MainTreeView.SelectedNode.Parent != null && MainTreeView.SelectedNode.Parent.Tag is SharedMemoryRegionViewModel)
                         {
-                            if (MessageBox.Show(string.Format("Are you sure you want to clear the selected table?"), "Clear Table", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                            {
-                                OnClearTable(null, null);
-                            }
+                            // OnClearTable asks for confirmation itself.
+                            OnClearTable(null, null);
 
                             e.Handled = true;
                         }
