@@ -139,6 +139,19 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
 
         #endregion
 
+        #region Protected Methods
+
+        /// <summary>
+        /// A region put in a place, as Add Region and the moves do, counts as changed until saved.
+        /// </summary>
+        protected override void InsertItem(int index, SharedMemoryRegionViewModel item)
+        {
+            base.InsertItem(index, item);
+            item.MarkChanged();
+        }
+
+        #endregion
+
         #region Private Methods
 
         private XElement ToXml()

@@ -233,6 +233,11 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
             mSavedXml = ToXml().ToString();
         }
 
+        internal void MarkChanged()
+        {
+            mSavedXml = null;
+        }
+
         /// <summary>
         /// The region's node, with a node for each table labelled with its type name and element
         /// count, holding the nodes of its items. The region node is the same on every call.

@@ -74,6 +74,7 @@ namespace SharedMemoryRegionEditor.Tests
                 editor.Select("db.xml", "Region0");
                 editor.Press(Keys.Control | Keys.Next);
                 Assert.Equal(new[] { 1, 0, 3 }, editor.Database.Select(x => x.RegionNumber));
+                Assert.Equal(new[] { "Region1 *", "Region0 - Engine *", "Region3 - Gearbox" }, editor.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(x => x.Text));
                 Assert.Same(engine, editor.Tree.SelectedNode.Tag);
                 Assert.Same(editor.Tree, editor.Tree.SelectedNode.TreeView);
 
