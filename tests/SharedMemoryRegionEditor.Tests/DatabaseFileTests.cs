@@ -2,7 +2,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion;
 using Xunit;
 
