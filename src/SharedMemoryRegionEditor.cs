@@ -1487,10 +1487,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionBooleanDataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        // The first argument is the row's position in the clipboard text, counted
-                        // from 0, not its position in the table. Appending two rows to a table of
-                        // three passes 0 and 1.
-                        itemCollection.Add(new SharedMemoryRegionBooleanDataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionBooleanDataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionUInt8DataItem>)
@@ -1498,7 +1495,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionUInt8DataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionUInt8DataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionUInt8DataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionInt8DataItem>)
@@ -1506,7 +1503,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionInt8DataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionInt8DataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionInt8DataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionUInt16DataItem>)
@@ -1514,7 +1511,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionUInt16DataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionUInt16DataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionUInt16DataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionInt16DataItem>)
@@ -1522,7 +1519,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionInt16DataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionInt16DataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionInt16DataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionUInt32DataItem>)
@@ -1530,7 +1527,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionUInt32DataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionUInt32DataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionUInt32DataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionInt32DataItem>)
@@ -1538,7 +1535,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionInt32DataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionInt32DataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionInt32DataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionFloat32DataItem>)
@@ -1546,7 +1543,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionFloat32DataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionFloat32DataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionFloat32DataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionTimerDataItem>)
@@ -1554,7 +1551,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionTimerDataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionTimerDataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionTimerDataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
                 else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionStringDataItem>)
@@ -1562,7 +1559,7 @@ namespace SharedMemoryRegionEditor
                     var itemCollection = MainTreeView.SelectedNode.Tag as SharedMemoryRegionDataItemCollection<SharedMemoryRegionStringDataItem>;
                     for (int i = 0; i < names.Count(); ++i)
                     {
-                        itemCollection.Add(new SharedMemoryRegionStringDataItem(i, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
+                        itemCollection.Add(new SharedMemoryRegionStringDataItem(itemCollection.Count, sizes.ElementAt(i), names.ElementAt(i), descriptions.ElementAt(i)));
                     }
                 }
 
