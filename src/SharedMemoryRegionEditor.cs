@@ -420,12 +420,11 @@ namespace SharedMemoryRegionEditor
         }
 
         /// <summary>
-        /// Items are matched by their ToString() text, not by reference, and the first match across
-        /// all regions is returned. Two items that render the same text therefore resolve to the
-        /// first one. Callers pass the selected node's Text, so after each edit that text must be
-        /// refreshed to the new ToString(), or the next keystroke no longer finds the item.
+        /// Items are matched by reference to the node's Tag, so two items that render the same
+        /// text, in one region or in two, each resolve to their own node's item. Returns the item
+        /// and the region that holds it.
         /// </summary>
-        private bool FindDataItemFromNode(string text, out SharedMemoryRegionViewModel sharedMemoryRegion, out SharedMemoryRegionDataItem dataItem)
+        private bool FindDataItemFromNode(TreeNode node, out SharedMemoryRegionViewModel sharedMemoryRegion, out SharedMemoryRegionDataItem dataItem)
         {
             if (mDatabase != null)
             {
@@ -433,7 +432,7 @@ namespace SharedMemoryRegionEditor
                 {
                     foreach (var item in region.AllItems)
                     {
-                        if ((item as object).ToString().Equals(text))
+                        if (ReferenceEquals(item, node.Tag))
                         {
                             sharedMemoryRegion = region;
                             dataItem = item;
@@ -833,14 +832,14 @@ namespace SharedMemoryRegionEditor
         }
 
         /// <summary>
-        /// Applies the spinner value, kept within 1 to 4095 by the control, to the item whose
-        /// rendered text matches the selected node.
+        /// Applies the spinner value, kept within 1 to 4095 by the control, to the selected node's
+        /// item.
         /// </summary>
         private void OnItemArraySizeChanged(object sender, EventArgs e)
         {
             SharedMemoryRegionViewModel region;
             SharedMemoryRegionDataItem dataItem;
-            if (FindDataItemFromNode(MainTreeView.SelectedNode.Text, out region, out dataItem) && !mSuspendUpdates)
+            if (FindDataItemFromNode(MainTreeView.SelectedNode, out region, out dataItem) && !mSuspendUpdates)
             {
                 dataItem.ArraySize = (int)ArraySizeNumericUpDown.Value;
                 RefreshTreeViewHierarchyFrom(MainTreeView.SelectedNode);
@@ -851,11 +850,9 @@ namespace SharedMemoryRegionEditor
         {
             SharedMemoryRegionViewModel region;
             SharedMemoryRegionDataItem dataItem;
-            if (FindDataItemFromNode(MainTreeView.SelectedNode.Text, out region, out dataItem) && !mSuspendUpdates)
+            if (FindDataItemFromNode(MainTreeView.SelectedNode, out region, out dataItem) && !mSuspendUpdates)
             {
                 // The refresh after this rewrites the node text from the renamed item.
-                // FindDataItemFromNode looks items up by that text, so it has to stay in step with
-                // ToString().
                 dataItem.Name = ItemNameTextBox.Text;
                 RefreshTreeViewHierarchyFrom(MainTreeView.SelectedNode);
             }
@@ -865,7 +862,7 @@ namespace SharedMemoryRegionEditor
         {
             SharedMemoryRegionViewModel region;
             SharedMemoryRegionDataItem dataItem;
-            if (FindDataItemFromNode(MainTreeView.SelectedNode.Text, out region, out dataItem) && !mSuspendUpdates)
+            if (FindDataItemFromNode(MainTreeView.SelectedNode, out region, out dataItem) && !mSuspendUpdates)
             {
                 dataItem.Description = ItemDescriptionTextBox.Text;
                 RefreshTreeViewHierarchyFrom(MainTreeView.SelectedNode);
@@ -1399,12 +1396,12 @@ namespace SharedMemoryRegionEditor
 
         /// <summary>
         /// Copies the selected table as tab-delimited text. Clipboard.SetText throws
-        /// ArgumentNullException for a null or empty string. Other node types leave the clipboard
-        /// and the help text untouched.
+        /// ArgumentNullException for a null or empty string, so an empty table, like other node
+        /// types, leaves the clipboard and the help text untouched.
         /// </summary>
         private void OnCopyTableToClipboard(object sender, EventArgs e)
         {
-            if (MainTreeView.SelectedNode != null)
+            if (MainTreeView.SelectedNode != null && !(MainTreeView.SelectedNode.Tag is System.Collections.ICollection && (MainTreeView.SelectedNode.Tag as System.Collections.ICollection).Count == 0))
             {
                 var success = false;
                 if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItemCollection<SharedMemoryRegionBooleanDataItem>)
@@ -2103,10 +2100,10 @@ namespace SharedMemoryRegionEditor
 
 
         /// <summary>
-        /// Asks about unsaved changes when any region reports HasRegionChangedSinceLastSave. The
-        /// prompt is skipped for Task Manager and Windows shutdown closes, so those are not held
-        /// up. Yes saves to the current file, No closes without saving and Cancel keeps the form
-        /// open. A failed save is reported but does not stop the close.
+        /// Asks about unsaved changes when the database (a removed region included) or any region
+        /// reports them. The prompt is skipped for Task Manager and Windows shutdown closes, so
+        /// those are not held up. Yes saves to the current file, No closes without saving and
+        /// Cancel keeps the form open. A failed save is reported but does not stop the close.
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
@@ -2115,7 +2112,7 @@ namespace SharedMemoryRegionEditor
                 return;
             }
 
-            if (mDatabase.Any(x => x.HasRegionChangedSinceLastSave))
+            if (mDatabase.HasDatabaseChangedSinceLastSave || mDatabase.Any(x => x.HasRegionChangedSinceLastSave))
             {
                 if ((e.CloseReason != CloseReason.TaskManagerClosing) && e.CloseReason != CloseReason.WindowsShutDown)
                 {

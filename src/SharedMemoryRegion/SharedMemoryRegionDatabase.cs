@@ -66,6 +66,14 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
             get { return mFile.FullName; }
         }
 
+        /// <summary>
+        /// True while the database, a removed region included, differs from its file.
+        /// </summary>
+        public bool HasDatabaseChangedSinceLastSave
+        {
+            get { return ToXml().ToString() != mSavedXml; }
+        }
+
         #endregion
 
         #region Public Methods
@@ -134,7 +142,7 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
         /// </summary>
         public override string ToString()
         {
-            return ToXml().ToString() == mSavedXml ? Name : Name + " *";
+            return HasDatabaseChangedSinceLastSave ? Name + " *" : Name;
         }
 
         #endregion

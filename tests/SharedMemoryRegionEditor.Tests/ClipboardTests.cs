@@ -23,6 +23,11 @@ namespace SharedMemoryRegionEditor.Tests
                 Assert.Equal(text, Clipboard.GetText());
                 Assert.Equal("The following contents were copied to the clipboard:\n\n" + text, editor.HelpText);
 
+                // An empty table has nothing to copy and leaves the clipboard as it was.
+                editor.Select("db.xml", "Region3", "Int8");
+                editor.Press(Keys.Control | Keys.C);
+                Assert.Equal(text, Clipboard.GetText());
+
                 editor.Select("db.xml", "Region3", "Timer");
                 editor.Press(Keys.Control | Keys.V);
                 editor.Select("db.xml", "Region3", "Timer");

@@ -201,7 +201,7 @@ namespace SharedMemoryRegionEditor.Tests
             if (!Form.IsDisposed)
             {
                 // Closing asks about unsaved changes; the answer No closes without saving.
-                Answer(() => Form.Close(), Database != null && Database.Any(x => x.HasRegionChangedSinceLastSave) ? new[] { "No" } : new string[0]);
+                Answer(() => Form.Close(), Database != null && (Database.HasDatabaseChangedSinceLastSave || Database.Any(x => x.HasRegionChangedSinceLastSave)) ? new[] { "No" } : new string[0]);
                 Form.Dispose();
             }
 

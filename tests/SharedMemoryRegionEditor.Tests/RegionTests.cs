@@ -59,6 +59,8 @@ namespace SharedMemoryRegionEditor.Tests
                 editor.Press(Keys.Delete, "Yes");
                 Assert.Equal(new[] { 0, 1 }, editor.Database.Select(x => x.RegionNumber));
                 Assert.Equal(2, editor.Tree.Nodes[0].Nodes.Count);
+                editor.Click("PrimaryCancelButton", "Cancel");
+                Assert.StartsWith("Unsaved Changes: ", editor.Seen.Last());
 
                 editor.Click("SaveToolStripMenuItem");
                 Assert.Equal(2, SharedMemoryRegionDatabase.ReadFromFile(Path.Combine(editor.Folder, "db.xml")).Count);

@@ -51,6 +51,15 @@ namespace SharedMemoryRegionEditor.Tests
                 Assert.Equal("Speeds2[11]", editor.Tree.SelectedNode.Text);
                 Assert.Equal("Float32[13]", editor.Tree.SelectedNode.Parent.Text);
                 Assert.Equal("db.xml *", editor.Tree.Nodes[0].Text);
+
+                // Two items with the same label: the edit reaches the selected one only.
+                editor.Select("db.xml", "Region1", "Int8");
+                editor.Press(Keys.Control | Keys.A);
+                editor.Select("db.xml", "Region3", "Int8");
+                editor.Press(Keys.Control | Keys.A);
+                editor.Select("db.xml", "Region3", "Int8", "Int8_1");
+                name.Text = "Gear";
+                Assert.Equal(new[] { "Int8_1", "Gear" }, editor.Database.Skip(1).Select(x => x.Int8Items.Single().Name));
             }
         }
 
