@@ -1396,11 +1396,12 @@ namespace SharedMemoryRegionEditor
 
         /// <summary>
         /// Copies the selected table as tab-delimited text. Clipboard.SetText throws
-        /// ArgumentNullException for a null or empty string, so an empty table, like other node
-        /// types, leaves the clipboard and the help text untouched.
+        /// ArgumentNullException for a null or empty string. Other node types leave the clipboard
+        /// and the help text untouched.
         /// </summary>
         private void OnCopyTableToClipboard(object sender, EventArgs e)
         {
+            // An empty table copies nothing, as SetText would throw for its empty text.
             if (MainTreeView.SelectedNode != null && !(MainTreeView.SelectedNode.Tag is System.Collections.ICollection && (MainTreeView.SelectedNode.Tag as System.Collections.ICollection).Count == 0))
             {
                 var success = false;
@@ -2100,10 +2101,10 @@ namespace SharedMemoryRegionEditor
 
 
         /// <summary>
-        /// Asks about unsaved changes when the database (a removed region included) or any region
-        /// reports them. The prompt is skipped for Task Manager and Windows shutdown closes, so
-        /// those are not held up. Yes saves to the current file, No closes without saving and
-        /// Cancel keeps the form open. A failed save is reported but does not stop the close.
+        /// Asks about unsaved changes when the database or any region differs from its file. The
+        /// prompt is skipped for Task Manager and Windows shutdown closes, so those are not held
+        /// up. Yes saves to the current file, No closes without saving and Cancel keeps the form
+        /// open. A failed save is reported but does not stop the close.
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
