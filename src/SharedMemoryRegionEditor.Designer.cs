@@ -45,7 +45,7 @@ namespace SharedMemoryRegionEditor
             this.OKButton = new System.Windows.Forms.Button();
             this.SelectButton = new System.Windows.Forms.Button();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.TableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+            this.ItemTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.ItemDescriptionTextBox = new System.Windows.Forms.TextBox();
             this.label8 = new System.Windows.Forms.Label();
             this.ArraySizeNumericUpDown = new System.Windows.Forms.NumericUpDown();
@@ -61,7 +61,7 @@ namespace SharedMemoryRegionEditor
             this.RegionDescriptionTextBox = new System.Windows.Forms.TextBox();
             this.HelpRichTextBox = new System.Windows.Forms.RichTextBox();
             this.DatabaseContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.addRegionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.expandToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.collapseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.TableContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -70,7 +70,7 @@ namespace SharedMemoryRegionEditor
             this.addItemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearTableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copyToClipboardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.pasteFromClipboardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.appendFromClipboardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.replaceFromClipboardToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.RegionContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.expandToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
@@ -80,8 +80,8 @@ namespace SharedMemoryRegionEditor
             this.moveUpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.moveDownToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ItemContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.moveUpToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.moveDownToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.moveUpItemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.moveDownItemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteItemToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openFileLocationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MainTopMenuStrip.SuspendLayout();
@@ -92,7 +92,7 @@ namespace SharedMemoryRegionEditor
             this.tableLayoutPanel2.SuspendLayout();
             this.tableLayoutPanel3.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();
-            this.TableLayoutPanel.SuspendLayout();
+            this.ItemTableLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ArraySizeNumericUpDown)).BeginInit();
             this.RegionTableLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.RegionNumberNumericUpDown)).BeginInit();
@@ -281,7 +281,7 @@ namespace SharedMemoryRegionEditor
             // 
             this.tableLayoutPanel1.ColumnCount = 1;
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel1.Controls.Add(this.TableLayoutPanel, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.ItemTableLayoutPanel, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.RegionTableLayoutPanel, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.HelpRichTextBox, 0, 2);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -294,27 +294,27 @@ namespace SharedMemoryRegionEditor
             this.tableLayoutPanel1.Size = new System.Drawing.Size(484, 538);
             this.tableLayoutPanel1.TabIndex = 0;
             // 
-            // TableLayoutPanel
+            // ItemTableLayoutPanel
             // 
-            this.TableLayoutPanel.ColumnCount = 2;
-            this.TableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 35F));
-            this.TableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 65F));
-            this.TableLayoutPanel.Controls.Add(this.ItemDescriptionTextBox, 1, 3);
-            this.TableLayoutPanel.Controls.Add(this.label8, 0, 3);
-            this.TableLayoutPanel.Controls.Add(this.ArraySizeNumericUpDown, 1, 2);
-            this.TableLayoutPanel.Controls.Add(this.label7, 0, 2);
-            this.TableLayoutPanel.Controls.Add(this.label6, 0, 1);
-            this.TableLayoutPanel.Controls.Add(this.label5, 0, 0);
-            this.TableLayoutPanel.Controls.Add(this.ItemNameTextBox, 1, 1);
-            this.TableLayoutPanel.Location = new System.Drawing.Point(3, 133);
-            this.TableLayoutPanel.Name = "TableLayoutPanel";
-            this.TableLayoutPanel.RowCount = 4;
-            this.TableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25.00062F));
-            this.TableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25.00063F));
-            this.TableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25.00063F));
-            this.TableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 24.99813F));
-            this.TableLayoutPanel.Size = new System.Drawing.Size(478, 155);
-            this.TableLayoutPanel.TabIndex = 2;
+            this.ItemTableLayoutPanel.ColumnCount = 2;
+            this.ItemTableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 35F));
+            this.ItemTableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 65F));
+            this.ItemTableLayoutPanel.Controls.Add(this.ItemDescriptionTextBox, 1, 3);
+            this.ItemTableLayoutPanel.Controls.Add(this.label8, 0, 3);
+            this.ItemTableLayoutPanel.Controls.Add(this.ArraySizeNumericUpDown, 1, 2);
+            this.ItemTableLayoutPanel.Controls.Add(this.label7, 0, 2);
+            this.ItemTableLayoutPanel.Controls.Add(this.label6, 0, 1);
+            this.ItemTableLayoutPanel.Controls.Add(this.label5, 0, 0);
+            this.ItemTableLayoutPanel.Controls.Add(this.ItemNameTextBox, 1, 1);
+            this.ItemTableLayoutPanel.Location = new System.Drawing.Point(3, 133);
+            this.ItemTableLayoutPanel.Name = "ItemTableLayoutPanel";
+            this.ItemTableLayoutPanel.RowCount = 4;
+            this.ItemTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25.00062F));
+            this.ItemTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25.00063F));
+            this.ItemTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25.00063F));
+            this.ItemTableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 24.99813F));
+            this.ItemTableLayoutPanel.Size = new System.Drawing.Size(478, 155);
+            this.ItemTableLayoutPanel.TabIndex = 2;
             // 
             // ItemDescriptionTextBox
             // 
@@ -388,7 +388,7 @@ namespace SharedMemoryRegionEditor
             // 
             this.label5.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.label5.AutoSize = true;
-            this.TableLayoutPanel.SetColumnSpan(this.label5, 2);
+            this.ItemTableLayoutPanel.SetColumnSpan(this.label5, 2);
             this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label5.Location = new System.Drawing.Point(3, 7);
             this.label5.Name = "label5";
@@ -510,20 +510,20 @@ namespace SharedMemoryRegionEditor
             // DatabaseContextMenu
             // 
             this.DatabaseContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.addRegionToolStripMenuItem,
             this.expandToolStripMenuItem,
             this.collapseToolStripMenuItem,
             this.openFileLocationToolStripMenuItem});
             this.DatabaseContextMenu.Name = "DatabaseContextMenu";
             this.DatabaseContextMenu.Size = new System.Drawing.Size(183, 114);
             // 
-            // toolStripMenuItem1
+            // addRegionToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.ShortcutKeyDisplayString = "Ctrl+A";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(182, 22);
-            this.toolStripMenuItem1.Text = "Add Region";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.OnAddRegion);
+            this.addRegionToolStripMenuItem.Name = "addRegionToolStripMenuItem";
+            this.addRegionToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+A";
+            this.addRegionToolStripMenuItem.Size = new System.Drawing.Size(182, 22);
+            this.addRegionToolStripMenuItem.Text = "Add Region";
+            this.addRegionToolStripMenuItem.Click += new System.EventHandler(this.OnAddRegion);
             // 
             // expandToolStripMenuItem
             // 
@@ -547,7 +547,7 @@ namespace SharedMemoryRegionEditor
             this.addItemToolStripMenuItem,
             this.clearTableToolStripMenuItem,
             this.copyToClipboardToolStripMenuItem,
-            this.pasteFromClipboardToolStripMenuItem,
+            this.appendFromClipboardToolStripMenuItem,
             this.replaceFromClipboardToolStripMenuItem});
             this.TableContextMenu.Name = "TableContextMenu";
             this.TableContextMenu.Size = new System.Drawing.Size(276, 158);
@@ -590,13 +590,13 @@ namespace SharedMemoryRegionEditor
             this.copyToClipboardToolStripMenuItem.Text = "Copy To Clipboard";
             this.copyToClipboardToolStripMenuItem.Click += new System.EventHandler(this.OnCopyTableToClipboard);
             // 
-            // pasteFromClipboardToolStripMenuItem
+            // appendFromClipboardToolStripMenuItem
             // 
-            this.pasteFromClipboardToolStripMenuItem.Name = "pasteFromClipboardToolStripMenuItem";
-            this.pasteFromClipboardToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+Shift+V";
-            this.pasteFromClipboardToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
-            this.pasteFromClipboardToolStripMenuItem.Text = "Append From Clipboard";
-            this.pasteFromClipboardToolStripMenuItem.Click += new System.EventHandler(this.OnAppendTableFromClipboard);
+            this.appendFromClipboardToolStripMenuItem.Name = "appendFromClipboardToolStripMenuItem";
+            this.appendFromClipboardToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+Shift+V";
+            this.appendFromClipboardToolStripMenuItem.Size = new System.Drawing.Size(275, 22);
+            this.appendFromClipboardToolStripMenuItem.Text = "Append From Clipboard";
+            this.appendFromClipboardToolStripMenuItem.Click += new System.EventHandler(this.OnAppendTableFromClipboard);
             // 
             // replaceFromClipboardToolStripMenuItem
             // 
@@ -666,27 +666,27 @@ namespace SharedMemoryRegionEditor
             // ItemContextMenu
             // 
             this.ItemContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.moveUpToolStripMenuItem1,
-            this.moveDownToolStripMenuItem1,
+            this.moveUpItemToolStripMenuItem,
+            this.moveDownItemToolStripMenuItem,
             this.deleteItemToolStripMenuItem});
             this.ItemContextMenu.Name = "ItemContextMenu";
             this.ItemContextMenu.Size = new System.Drawing.Size(230, 70);
             // 
-            // moveUpToolStripMenuItem1
+            // moveUpItemToolStripMenuItem
             // 
-            this.moveUpToolStripMenuItem1.Name = "moveUpToolStripMenuItem1";
-            this.moveUpToolStripMenuItem1.ShortcutKeyDisplayString = "Ctrl+PageUp";
-            this.moveUpToolStripMenuItem1.Size = new System.Drawing.Size(229, 22);
-            this.moveUpToolStripMenuItem1.Text = "Move Up";
-            this.moveUpToolStripMenuItem1.Click += new System.EventHandler(this.OnMoveUpItem);
+            this.moveUpItemToolStripMenuItem.Name = "moveUpItemToolStripMenuItem";
+            this.moveUpItemToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+PageUp";
+            this.moveUpItemToolStripMenuItem.Size = new System.Drawing.Size(229, 22);
+            this.moveUpItemToolStripMenuItem.Text = "Move Up";
+            this.moveUpItemToolStripMenuItem.Click += new System.EventHandler(this.OnMoveUpItem);
             // 
-            // moveDownToolStripMenuItem1
+            // moveDownItemToolStripMenuItem
             // 
-            this.moveDownToolStripMenuItem1.Name = "moveDownToolStripMenuItem1";
-            this.moveDownToolStripMenuItem1.ShortcutKeyDisplayString = "Ctrl+PageDown";
-            this.moveDownToolStripMenuItem1.Size = new System.Drawing.Size(229, 22);
-            this.moveDownToolStripMenuItem1.Text = "Move Down";
-            this.moveDownToolStripMenuItem1.Click += new System.EventHandler(this.OnMoveDownItem);
+            this.moveDownItemToolStripMenuItem.Name = "moveDownItemToolStripMenuItem";
+            this.moveDownItemToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+PageDown";
+            this.moveDownItemToolStripMenuItem.Size = new System.Drawing.Size(229, 22);
+            this.moveDownItemToolStripMenuItem.Text = "Move Down";
+            this.moveDownItemToolStripMenuItem.Click += new System.EventHandler(this.OnMoveDownItem);
             // 
             // deleteItemToolStripMenuItem
             // 
@@ -727,8 +727,8 @@ namespace SharedMemoryRegionEditor
             this.tableLayoutPanel2.ResumeLayout(false);
             this.tableLayoutPanel3.ResumeLayout(false);
             this.tableLayoutPanel1.ResumeLayout(false);
-            this.TableLayoutPanel.ResumeLayout(false);
-            this.TableLayoutPanel.PerformLayout();
+            this.ItemTableLayoutPanel.ResumeLayout(false);
+            this.ItemTableLayoutPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ArraySizeNumericUpDown)).EndInit();
             this.RegionTableLayoutPanel.ResumeLayout(false);
             this.RegionTableLayoutPanel.PerformLayout();
@@ -752,9 +752,9 @@ namespace SharedMemoryRegionEditor
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.TreeView MainTreeView;
         private System.Windows.Forms.ContextMenuStrip DatabaseContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem addRegionToolStripMenuItem;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private System.Windows.Forms.TableLayoutPanel TableLayoutPanel;
+        private System.Windows.Forms.TableLayoutPanel ItemTableLayoutPanel;
         private System.Windows.Forms.TextBox ItemDescriptionTextBox;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.NumericUpDown ArraySizeNumericUpDown;
@@ -771,7 +771,7 @@ namespace SharedMemoryRegionEditor
         private System.Windows.Forms.ContextMenuStrip TableContextMenu;
         private System.Windows.Forms.ToolStripMenuItem addItemToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyToClipboardToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem pasteFromClipboardToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem appendFromClipboardToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem replaceFromClipboardToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem expandToolStripMenuItem;
@@ -788,8 +788,8 @@ namespace SharedMemoryRegionEditor
         private System.Windows.Forms.ToolStripMenuItem moveUpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem moveDownToolStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip ItemContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem moveUpToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem moveDownToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem moveUpItemToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem moveDownItemToolStripMenuItem;
         private System.Windows.Forms.RichTextBox HelpRichTextBox;
         private System.Windows.Forms.Button SelectButton;
         private System.Windows.Forms.ToolStripMenuItem regionSelectToolStripMenuItem;

@@ -52,7 +52,7 @@ namespace SharedMemoryRegionEditor.Tests
 
                 Clipboard.SetText("Broken\tmany\tnot a size");
                 editor.Select("db.xml", "Region0", "Boolean");
-                editor.Click("pasteFromClipboardToolStripMenuItem");
+                editor.Click("appendFromClipboardToolStripMenuItem");
                 editor.Press(Keys.Control | Keys.V);
                 Assert.Equal(3, booleans.Count);
                 Assert.Equal("Boolean[10]", editor.Tree.Nodes[0].Nodes[0].Nodes[0].Text);

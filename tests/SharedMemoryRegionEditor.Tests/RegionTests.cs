@@ -21,7 +21,7 @@ namespace SharedMemoryRegionEditor.Tests
                 editor.Press(Keys.Control | Keys.A);
                 Assert.Equal(new[] { "Region0 - Engine", "Region1", "Region3 - Gearbox", "Region2 *" }, editor.Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(x => x.Text));
 
-                editor.Click("toolStripMenuItem1");
+                editor.Click("addRegionToolStripMenuItem");
                 Assert.Equal(4, editor.Database.Last().RegionNumber);
                 Assert.Equal("db.xml *", editor.Tree.Nodes[0].Text);
             }

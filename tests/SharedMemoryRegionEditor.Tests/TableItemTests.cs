@@ -94,12 +94,12 @@ namespace SharedMemoryRegionEditor.Tests
                 Assert.Equal("Speed[4]", editor.Tree.SelectedNode.Text);
                 editor.Press(Keys.Control | Keys.Next);
                 editor.Press(Keys.Control | Keys.Next);
-                editor.Click("moveUpToolStripMenuItem1");
+                editor.Click("moveUpItemToolStripMenuItem");
                 Assert.Equal(new[] { "Temperature", "Speed", "Pressure" }, region.Float32Items.Select(x => x.Name));
 
                 editor.Select("db.xml", "Region0", "Float32", "Temperature");
                 editor.Press(Keys.Control | Keys.Prior);
-                editor.Click("moveDownToolStripMenuItem1");
+                editor.Click("moveDownItemToolStripMenuItem");
                 Assert.Equal(new[] { "Speed", "Temperature", "Pressure" }, region.Float32Items.Select(x => x.Name));
                 Assert.Equal(new[] { "Speed[4]", "Temperature[2]", "Pressure[1]" }, editor.Tree.Nodes[0].Nodes[0].Nodes[7].Nodes.Cast<TreeNode>().Select(x => x.Text));
 
