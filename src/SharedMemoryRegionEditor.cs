@@ -21,7 +21,7 @@ namespace SharedMemoryRegionEditor
 
         #endregion
 
-        #region Private Types
+        #region Private Fields
 
         /// <summary>
         /// True while OnTreeViewAfterSelect copies model values into the editor controls. The

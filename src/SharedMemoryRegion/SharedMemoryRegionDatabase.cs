@@ -12,7 +12,7 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
     /// </summary>
     public class SharedMemoryRegionDatabase : Collection<SharedMemoryRegionViewModel>
     {
-        #region Private Types
+        #region Private Fields
 
         private const string RootElementName = "SharedMemoryRegionDatabase";
         private FileInfo mFile;

@@ -14,7 +14,7 @@ namespace ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion
     /// </summary>
     public class SharedMemoryRegionViewModel
     {
-        #region Private Types
+        #region Private Fields
 
         private const string ElementName = "Region";
         private readonly int mVersion;
