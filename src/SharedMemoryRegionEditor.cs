@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ObtanixASBGenI.Simulink.Blocksets.SharedMemoryRegion;
 
@@ -68,7 +69,7 @@ namespace SharedMemoryRegionEditor
             var activeRegionIndex = -1;
             mDatabase = null;
 
-            if (args != null && args.Count() > 0)
+            if (args != null && args.Length > 0)
             {
                 foreach (var arg in args)
                 {
@@ -95,10 +96,10 @@ namespace SharedMemoryRegionEditor
                             mDatabase = database;
                         }
                     }
-                    else if (mDatabase != null && System.Text.RegularExpressions.Regex.IsMatch(arg, @"^(-activate:|activate:)(\d+)$"))
+                    else if (mDatabase != null && Regex.IsMatch(arg, @"^(-activate:|activate:)(\d+)$"))
                     {
                         // Activate the specified shared memory region number
-                        var activateString = System.Text.RegularExpressions.Regex.Split(arg, @"^(-activate:|activate:)(\d+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Where(x => !string.IsNullOrWhiteSpace(x)).LastOrDefault();
+                        var activateString = Regex.Split(arg, @"^(-activate:|activate:)(\d+)$", RegexOptions.IgnoreCase).Where(x => !string.IsNullOrWhiteSpace(x)).LastOrDefault();
                         // Regex.Split keeps text captured by groups, so "-activate:12" splits into
                         // "", "-activate:", "12" and "". Dropping the blank entries and taking the
                         // last leaves "12". The IsMatch test above has no IgnoreCase option, so
@@ -396,7 +397,7 @@ namespace SharedMemoryRegionEditor
                         {
                             // Identity comparison: only the very instance held by the database
                             // counts, whatever its Equals does.
-                            if (ReferenceEquals(region, node.Tag as SharedMemoryRegionViewModel))
+                            if (ReferenceEquals(region, node.Tag))
                             {
                                 sharedMemoryRegion = region;
                                 return true;
@@ -1071,7 +1072,7 @@ namespace SharedMemoryRegionEditor
                             {
                                 var oldTag = MainTreeView.SelectedNode.Tag;
                                 OnMoveUpItem(null, null);
-                                SelectNodeWithTag(node.Parent, oldTag );
+                                SelectNodeWithTag(node.Parent, oldTag);
                                 e.Handled = true;
                             }
                             else if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionViewModel)
@@ -1343,7 +1344,7 @@ namespace SharedMemoryRegionEditor
             SharedMemoryRegionViewModel region;
             if (MainTreeView.SelectedNode != null && FindViewModelFromNode(MainTreeView.SelectedNode, out region))
             {
-                if (MessageBox.Show(string.Format("Are you sure you want to clear the selected table?"), "Clear Table", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (MessageBox.Show("Are you sure you want to clear the selected table?", "Clear Table", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return;
                 }
@@ -1825,9 +1826,9 @@ namespace SharedMemoryRegionEditor
                 // The position is found by reference. FindViewModelFromNode has already confirmed
                 // the region is in the database.
                 var regionIndex = 0;
-                foreach (var temp in mDatabase)
+                foreach (var candidate in mDatabase)
                 {
-                    if (ReferenceEquals(temp, region))
+                    if (ReferenceEquals(candidate, region))
                     {
                         break;
                     }
@@ -1840,7 +1841,7 @@ namespace SharedMemoryRegionEditor
                     var swapRegion = mDatabase.ElementAt(regionIndex - 1);
                     mDatabase.Remove(swapRegion);
                     mDatabase.Remove(region);
-                    mDatabase.Insert((regionIndex - 1), region);
+                    mDatabase.Insert(regionIndex - 1, region);
                     mDatabase.Insert(regionIndex, swapRegion);
                     RefreshTreeView();
                 }
@@ -1857,9 +1858,9 @@ namespace SharedMemoryRegionEditor
             if (MainTreeView.SelectedNode != null && FindViewModelFromNode(MainTreeView.SelectedNode, out region) && mDatabase != null)
             {
                 var regionIndex = 0;
-                foreach (var temp in mDatabase)
+                foreach (var candidate in mDatabase)
                 {
-                    if (ReferenceEquals(temp, region))
+                    if (ReferenceEquals(candidate, region))
                     {
                         break;
                     }
@@ -2049,7 +2050,7 @@ namespace SharedMemoryRegionEditor
                 foreach (TreeNode childNode in parentNode.Nodes)
                 {
                     if (childNode.Tag is SharedMemoryRegionViewModel &&
-                        ReferenceEquals(childNode.Tag as SharedMemoryRegionViewModel, viewModel) &&
+                        ReferenceEquals(childNode.Tag, viewModel) &&
                         parentNode.Tag is SharedMemoryRegionDatabase)
                     {
                         childNode.ForeColor = Color.DodgerBlue;
@@ -2138,13 +2139,13 @@ namespace SharedMemoryRegionEditor
         /// </summary>
         private void OnFormClosed(object sender, FormClosedEventArgs e)
         {
-            if (mDatabase == null || DialogResult == System.Windows.Forms.DialogResult.Cancel)
+            if (mDatabase == null || DialogResult == DialogResult.Cancel)
             {
-                DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                DialogResult = DialogResult.Cancel;
             }
             else
             {
-                DialogResult = mDatabase.Any(x => x.IsSelected) ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.Cancel;
+                DialogResult = mDatabase.Any(x => x.IsSelected) ? DialogResult.OK : DialogResult.Cancel;
             }
         }
 
