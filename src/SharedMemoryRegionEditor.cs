@@ -1006,7 +1006,7 @@ namespace SharedMemoryRegionEditor
                                 // Steps the spinner by one within its 1 to 4095 range. The
                                 // assignment fires OnItemArraySizeChanged, which writes the size
                                 // to the item.
-                                ArraySizeNumericUpDown.Value = Math.Min(4095, ArraySizeNumericUpDown.Value + 1);
+                                ArraySizeNumericUpDown.Value = Math.Min(ArraySizeNumericUpDown.Maximum, ArraySizeNumericUpDown.Value + 1);
                                 e.Handled = true;
                             }
                         }
@@ -1022,7 +1022,7 @@ namespace SharedMemoryRegionEditor
                         {
                             if (MainTreeView.SelectedNode.Tag is SharedMemoryRegionDataItem)
                             {
-                                ArraySizeNumericUpDown.Value = Math.Max(1, ArraySizeNumericUpDown.Value - 1);
+                                ArraySizeNumericUpDown.Value = Math.Max(ArraySizeNumericUpDown.Minimum, ArraySizeNumericUpDown.Value - 1);
                                 e.Handled = true;
                             }
                         }
