@@ -8,7 +8,7 @@ using Xunit;
 namespace SharedMemoryRegionEditor.Tests
 {
     /// <summary>
-    /// Jobs 20 and 21: a table copied to the clipboard as text, and text pasted into a table.
+    /// A table copied to the clipboard as text, and text pasted into a table.
     /// </summary>
     public class ClipboardTests
     {

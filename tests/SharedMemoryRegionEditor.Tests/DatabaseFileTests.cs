@@ -8,7 +8,7 @@ using Xunit;
 namespace SharedMemoryRegionEditor.Tests
 {
     /// <summary>
-    /// Jobs 1 to 8: the start, the File menu, closing, the tree and the unsaved marks.
+    /// The start, the File menu, closing, the tree and the unsaved marks.
     /// </summary>
     public class DatabaseFileTests
     {

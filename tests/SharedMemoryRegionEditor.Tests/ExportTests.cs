@@ -6,7 +6,7 @@ using Xunit;
 namespace SharedMemoryRegionEditor.Tests
 {
     /// <summary>
-    /// Job 22: the MATLAB accessor of the selected region.
+    /// The MATLAB accessor of the selected region.
     /// </summary>
     public class ExportTests
     {

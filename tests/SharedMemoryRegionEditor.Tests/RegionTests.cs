@@ -8,7 +8,7 @@ using Xunit;
 namespace SharedMemoryRegionEditor.Tests
 {
     /// <summary>
-    /// Jobs 9 to 14: adding, editing, removing, moving and selecting regions, and their folder.
+    /// Adding, editing, removing, moving and selecting regions, and their folder.
     /// </summary>
     public class RegionTests
     {

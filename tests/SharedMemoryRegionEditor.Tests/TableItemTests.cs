@@ -7,7 +7,7 @@ using Xunit;
 namespace SharedMemoryRegionEditor.Tests
 {
     /// <summary>
-    /// Jobs 15 to 19: adding, editing, deleting and moving items, and clearing a table.
+    /// Adding, editing, deleting and moving items, and clearing a table.
     /// </summary>
     public class TableItemTests
     {
