@@ -1874,7 +1874,7 @@ namespace SharedMemoryRegionEditor
                     mDatabase.Remove(swapRegion);
                     mDatabase.Remove(region);
                     mDatabase.Insert(regionIndex, swapRegion);
-                    mDatabase.Insert((regionIndex + 1), region);
+                    mDatabase.Insert(regionIndex + 1, region);
                     RefreshTreeView();
                 }
             }
